@@ -102,7 +102,7 @@ public class GameManager : MonoBehaviour
         FindObjectOfType<SoundPlayer>().PlaySound("win");
         scoreText1.text = score.ToString();
         print("Star is........................"+thisLevel);
-        PlayerPrefs.SetInt("SetStar" + PlayerPrefs.GetInt("LevelOpen"),stars);
+        gameData.SaveStar(thisLevel, stars);
         print("level collected star is ..............."+ PlayerPrefs.GetInt("SetStar"));
         if (score > PlayerPrefs.GetInt(thisLevel + "Score", 0))
         {
