@@ -62,6 +62,7 @@ public class Cat : MonoBehaviour
         if (RewardVideoAd.SceneName)
         {
             freeze = true;
+            myRB.gravityScale = 0;
             RewardVideoAd.SceneName = false;
             Respawn();
             print("cat is reswan...................");
