@@ -7,6 +7,8 @@ using UnityEngine.SceneManagement;
 public class LevelIco : MonoBehaviour
 {
 
+    // The id that this icon's button hands to LevelLockandUnlock.LevelSelected.
+    [SerializeField] private int id;
     [SerializeField] private GameObject infoObj;
     [SerializeField] private GameObject lockObj;
     [SerializeField] private GameObject star1Light;
@@ -21,7 +23,7 @@ public class LevelIco : MonoBehaviour
         soundPlayer = FindObjectOfType<SoundPlayer>();
         // A stored 0 means locked; from 2 up to 4 the first, second and third stars light up,
         // matching the plus one in GameData.
-        int stars = PlayerPrefs.GetInt("SetStar");
+        int stars = PlayerPrefs.GetInt("SetStar" + id);
         print("Star name is ......................" + stars);
 
         if (stars==0)
