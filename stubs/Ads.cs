@@ -2,7 +2,6 @@
 // device is online) and Google's mobile ads SDK (the host says whether an ad is to be had and whether
 // the viewer watches it to the end), and for the OneSignal SDK's permission enum, which is only named.
 using System;
-using UnityEngine;
 
 namespace UnityEngine.Advertisements
 {
