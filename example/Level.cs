@@ -78,9 +78,10 @@ public class Level
         level.cat.tag = "Player";
         level.cat.AddComponent<Rigidbody2D>();
         level.cat.AddComponent<Collider2D>();
-        Make("Body", level.cat).AddComponent<Animator>();
+        var body = Make("Body", level.cat);
+        body.AddComponent<Animator>();
         Add<Cat>(level.cat, ("jumpForce", 1500f), ("sideForce", 400f),
-            ("mySprite", level.cat.transform.Find("Body").gameObject.AddComponent<SpriteRenderer>()),
+            ("mySprite", body.AddComponent<SpriteRenderer>()),
             ("tail", Make("Tail", level.cat).AddComponent<TrailRenderer>()),
             ("jumpParticles", Make("Jump Particles", level.cat).AddComponent<ParticleSystem>()));
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -12,6 +13,7 @@ public abstract class GameTest
     readonly StringWriter log = new StringWriter();
     protected GameTest() => Console.SetOut(log);
     protected string Printed => log.ToString();
+    protected int Count(string part) => Regex.Matches(Printed, Regex.Escape(part)).Count;
 
     /// <summary>A level after its first frame and the first tap.</summary>
     protected static Level Started(string sceneName = "lv1")

@@ -1,13 +1,9 @@
-using System.Linq;
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
 /// <summary>Jobs 1 to 6: a level played through the scripts as the example joins them.</summary>
 public class LevelTests : GameTest
 {
-    static int Count(string text, string part) => Regex.Matches(text, Regex.Escape(part)).Count;
-
     [Fact]
     public void TheCatWaitsAtTheStartUntilTheFirstTap()
     {
@@ -59,7 +55,7 @@ public class LevelTests : GameTest
 
         Input.Press(KeyCode.RightArrow);
         Engine.Frame();
-        Assert.Equal(2, Count(Printed, "jump plays"));
+        Assert.Equal(2, Count("jump plays"));
     }
 
     [Fact]
@@ -80,7 +76,7 @@ public class LevelTests : GameTest
 
         Win(level);
         Assert.Same(level.shapes[2].transform, level.cat.transform.parent);
-        Assert.Equal(3, Count(Printed, "jump plays"));
+        Assert.Equal(3, Count("jump plays"));
     }
 
     [Fact]
@@ -93,7 +89,7 @@ public class LevelTests : GameTest
         Engine.Frame();
         Assert.Equal("lit", shape.GetComponent<SpriteRenderer>().sprite.name);
         Assert.True(shape.transform.Find("Sparks").gameObject.activeSelf);
-        Assert.Equal(1, Count(Printed, "figure plays"));
+        Assert.Equal(1, Count("figure plays"));
         Assert.Equal(2, level.manager.figures);
         Assert.Equal(15, level.manager.score);
         Assert.Equal(1 / 3f, level.progress.normalizedValue, 4);
@@ -120,7 +116,7 @@ public class LevelTests : GameTest
         Assert.True(Vector2.Distance(level.star.transform.position, new Vector2(3, 6)) > 0);
         Engine.Run(0.2f);
         Assert.Equal(1, level.manager.stars);
-        Assert.Equal(1, Count(Printed, "star plays"));
+        Assert.Equal(1, Count("star plays"));
         Assert.Null(GameObject.Find("Star"));
         Assert.NotNull(GameObject.Find("Explosion(Clone)"));
     }

@@ -64,7 +64,7 @@ public class MenuTests : GameTest
         Assert.Contains("Unity ad plays: video", Printed);
         Application.internetReachability = NetworkReachability.NotReachable;
         loader.LoadLevel("next");
-        Assert.Single(Printed.Split("Unity ad plays").Skip(1));
+        Assert.Equal(1, Count("Unity ad plays"));
 
         loader.LoadLevel("Settings");
         Input.Press(KeyCode.Escape);
@@ -175,8 +175,8 @@ public class MenuTests : GameTest
         quit.Rateus();
         pause.MoreGame();
         pause.Rateus();
-        Assert.Equal(2, Printed.Split("Opens https://play.google.com/store/apps/developer?id=").Length - 1);
-        Assert.Equal(2, Printed.Split("Opens https://play.google.com/store/apps/details?id=com.example.cat").Length - 1);
+        Assert.Equal(2, Count("Opens https://play.google.com/store/apps/developer?id="));
+        Assert.Equal(2, Count("Opens https://play.google.com/store/apps/details?id=com.example.cat"));
     }
 
     [Fact]
@@ -206,7 +206,7 @@ public class MenuTests : GameTest
         sound.PlaySound("star");
         sound.PlaySound("music");
         Assert.DoesNotContain("star plays", Printed);
-        Assert.Equal(2, Printed.Split("music plays").Length - 1);
+        Assert.Equal(2, Count("music plays"));
     }
 
     [Fact]
