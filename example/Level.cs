@@ -48,7 +48,7 @@ public class Level
     public static Level Build(string sceneName = "lv1")
     {
         Engine.Clear(sceneName);
-        RewardBasedVideoAd.Instance = new RewardBasedVideoAd { available = true, watchedToEnd = true };
+        RewardBasedVideoAd.Instance.available = RewardBasedVideoAd.Instance.watchedToEnd = true;
         var level = new Level();
         Make("StartPosition").transform.position = new Vector3(0, 10);
 

@@ -49,6 +49,13 @@ public class RewardVideoAd : MonoBehaviour
         LoadingPanel= GameObject.Find("Level Esentials").transform.Find("HUD Game").transform.Find("LoadingPanel").gameObject;
         NoInternectConnection= GameObject.Find("Level Esentials").transform.Find("HUD Game").transform.Find("NoInternetConnection").gameObject;
     }
+    // The ad object outlives the scene, so a destroyed level lets go of its handlers.
+    void OnDestroy()
+    {
+        RewardBasedVideoAd.Instance.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+        RewardBasedVideoAd.Instance.OnAdClosed -= HandleRewardBasedVideoClosed;
+        RewardBasedVideoAd.Instance.OnAdOpening -= HandleRewardBasedVideoOpened;
+    }
     AdRequest CreateAdRequest()
     {
         return new AdRequest.Builder().AddKeyword("game").Build();
@@ -68,7 +75,7 @@ public class RewardVideoAd : MonoBehaviour
     {
         print("Loading Panel is ...................." + LoadingPanel);
         // A request to a public site checks the connection before trying to show the ad.
-        WWW www = new WWW("http://google.com");
+        using WWW www = new WWW("http://google.com");
         yield return www;
         if (www.error != null)
         {

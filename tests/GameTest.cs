@@ -11,7 +11,12 @@ using Xunit;
 public abstract class GameTest
 {
     readonly StringWriter log = new StringWriter();
-    protected GameTest() => Console.SetOut(log);
+    protected GameTest()
+    {
+        Console.SetOut(log);
+        // The ad object outlives the scenes, so each test begins with a new one.
+        GoogleMobileAds.Api.RewardBasedVideoAd.Instance = new GoogleMobileAds.Api.RewardBasedVideoAd();
+    }
     protected string Printed => log.ToString();
     protected int Count(string part) => Regex.Matches(Printed, Regex.Escape(part)).Count;
 

@@ -40,6 +40,17 @@ public class ReviveTests : GameTest
     }
 
     [Fact]
+    public void ARestartedLevelGetsEachAdEventOnce()
+    {
+        Falling();
+        var level = Falling();
+        level.Touch(level.deathZone);
+        level.manager.SecondChance();
+        Engine.Run(0.1f);
+        Assert.Equal(1, Count("Event is closed occured"));
+    }
+
+    [Fact]
     public void DeathOfflineOrAnOfferNotTakenEndsInTheLosePanel()
     {
         var level = Falling();

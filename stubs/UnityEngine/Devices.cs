@@ -107,9 +107,11 @@ namespace UnityEngine
     }
 
     /// <summary>Makes no network call: the request fails only when the device is offline.</summary>
-    public class WWW
+    public class WWW : System.IDisposable
     {
         public string error { get; }
+
+        public void Dispose() { }
 
         public WWW(string url)
         {

@@ -15,9 +15,13 @@ namespace UnityEngine
         internal static readonly List<Routine> coroutines = new List<Routine>();
         internal static int frame;
 
-        /// <summary>Empties the scene and the saved data, and sets time, network and scene back.</summary>
+        /// <summary>
+        /// Destroys the scene (calling OnDestroy), empties the saved data, and sets time, network
+        /// and scene back.
+        /// </summary>
         public static void Clear(string sceneName)
         {
+            foreach (var b in Object.FindObjectsOfType<MonoBehaviour>().Where(b => b.awake)) Call(b, "OnDestroy");
             scene.Clear();
             coroutines.Clear();
             PlayerPrefs.DeleteAll();
