@@ -21,7 +21,8 @@ namespace UnityEngine
         /// </summary>
         public static void Clear(string sceneName)
         {
-            foreach (var b in Object.FindObjectsOfType<MonoBehaviour>().Where(b => b.awake)) Call(b, "OnDestroy");
+            foreach (var b in scene.SelectMany(g => g.components).OfType<MonoBehaviour>().Where(b => b.awake).ToArray())
+                Call(b, "OnDestroy");
             scene.Clear();
             coroutines.Clear();
             PlayerPrefs.DeleteAll();
