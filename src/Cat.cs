@@ -59,11 +59,11 @@ public class Cat : MonoBehaviour
         animator.SetBool("grounded", grounded);
         // A finished rewarded video sets this static flag; the cat is put back at the start and
         // frozen again until the next tap.
-        if (RewardVideoAd.SceneName)
+        if (RewardVideoAd.Rewarded)
         {
             freeze = true;
             myRB.gravityScale = 0;
-            RewardVideoAd.SceneName = false;
+            RewardVideoAd.Rewarded = false;
             Respawn();
             print("cat is reswan...................");
             GameManager.instance.gamePanel.SetActive(true);

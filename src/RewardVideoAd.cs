@@ -19,16 +19,16 @@ public class RewardVideoAd : MonoBehaviour
     /// Static, so a reward received here can be read and cleared by Cat without holding this
     /// instance.
     /// </summary>
-    public static bool SceneName;
+    public static bool Rewarded;
     [HideInInspector]
     public bool Revivie;
     [HideInInspector]
     public bool Closed;
-    GameObject LoadingPanel,NoInternectConnection;
+    GameObject LoadingPanel,NoInternetConnection;
     /// <summary>
     /// VideoCount caps the reload retries at ten before giving up.
     /// </summary>
-    int rewardAmunt =0, VideoCount=0;
+    int rewardAmount =0, VideoCount=0;
 
     void Start()
     {
@@ -47,7 +47,7 @@ public class RewardVideoAd : MonoBehaviour
 
         GooglRequestRewardBasedVideo();
         LoadingPanel= GameObject.Find("Level Esentials").transform.Find("HUD Game").transform.Find("LoadingPanel").gameObject;
-        NoInternectConnection= GameObject.Find("Level Esentials").transform.Find("HUD Game").transform.Find("NoInternetConnection").gameObject;
+        NoInternetConnection= GameObject.Find("Level Esentials").transform.Find("HUD Game").transform.Find("NoInternetConnection").gameObject;
     }
     // The ad object outlives the scene, so a destroyed level lets go of its handlers.
     void OnDestroy()
@@ -68,7 +68,7 @@ public class RewardVideoAd : MonoBehaviour
 
     public void GooglShowRewardBasedVideo(int reward)
     {
-        rewardAmunt = reward;
+        rewardAmount = reward;
         StartCoroutine(checkInternetConnection());
     }
     IEnumerator checkInternetConnection()
@@ -80,8 +80,8 @@ public class RewardVideoAd : MonoBehaviour
         if (www.error != null)
         {
             LoadingPanel.gameObject.SetActive(false);
-            NoInternectConnection.gameObject.SetActive(true);
-            NoInternectConnection.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = "No InterNet Connection please try again";
+            NoInternetConnection.gameObject.SetActive(true);
+            NoInternetConnection.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = "No InterNet Connection please try again";
             print("No intnet connection....................");
         }
         else
@@ -94,7 +94,7 @@ public class RewardVideoAd : MonoBehaviour
             }
             else
             {
-                StartCoroutine(VideoRecst());
+                StartCoroutine(VideoRequest());
             }
         }
     }
@@ -102,7 +102,7 @@ public class RewardVideoAd : MonoBehaviour
     /// Asks for an ad again and checks once a second; after ten failed tries it shows a not ready
     /// message.
     /// </summary>
-    IEnumerator VideoRecst()
+    IEnumerator VideoRequest()
     {
         rewardBasedVideo.LoadAd(CreateAdRequest(), GoogleRewardBasedVideoID);
         yield return new WaitForSeconds(1);
@@ -120,14 +120,14 @@ public class RewardVideoAd : MonoBehaviour
             if (VideoCount < 10)
             {
                 VideoCount++;
-                StartCoroutine(VideoRecst());
+                StartCoroutine(VideoRequest());
             }
             else
             {
                 VideoCount = 0;
                 LoadingPanel.gameObject.SetActive(false);
-                NoInternectConnection.gameObject.SetActive(true);
-                NoInternectConnection.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = "Reward video ad is not ready yet";
+                NoInternetConnection.gameObject.SetActive(true);
+                NoInternetConnection.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = "Reward video ad is not ready yet";
                 print("Reward video ad is not ready yet.................................");
             }
             
@@ -143,7 +143,7 @@ public class RewardVideoAd : MonoBehaviour
         GooglRequestRewardBasedVideo();
         // Closed without a reward means the lose panel should appear; Revivie is set either way,
         // so only one revive is offered.
-        if (!SceneName)
+        if (!Rewarded)
         {
             Closed = true;
         }
@@ -156,6 +156,6 @@ public class RewardVideoAd : MonoBehaviour
     public void HandleRewardBasedVideoRewarded(object sender, Reward args)
     {
         print("Eveni is Reawrd occured...................................");
-        SceneName = true;
+        Rewarded = true;
     } 
 }
