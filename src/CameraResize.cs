@@ -15,8 +15,8 @@ public class CameraResize : MonoBehaviour
     {
         // The background is sized for an orthographic size of 16: size 16 gives scale 2, size 25
         // gives 3.125.
-        float a = Camera.main.orthographicSize/16* 2;
-        bg.localScale = new Vector3(a, a, a);
+        float scale = Camera.main.orthographicSize/16* 2;
+        bg.localScale = new Vector3(scale, scale, scale);
 
     }
     float timer = 4;
@@ -43,8 +43,8 @@ public class CameraResize : MonoBehaviour
         {
             // With resizetime at 1 or more, Lerp clamps and the size jumps straight to the target.
             Camera.main.orthographicSize = Mathf.Lerp(Camera.main.orthographicSize, originalSize, resizetime);
-            float a = Camera.main.orthographicSize / 16 * 2;
-            bg.localScale = new Vector3(a, a, a);
+            float scale = Camera.main.orthographicSize / 16 * 2;
+            bg.localScale = new Vector3(scale, scale, scale);
         }
         timer -= Time.deltaTime; 
     }

@@ -16,7 +16,7 @@ public class Figure : MonoBehaviour
         }
     }
 
-    bool isActiveted = false;
+    bool isActivated = false;
     private SoundPlayer soundPlayer;
 
     void Start()
@@ -39,10 +39,10 @@ public class Figure : MonoBehaviour
     void OnCollisionEnter2D(Collision2D collision)
     {
         // Only the first hit counts, so each shape lowers the remaining count and adds score once.
-        if (!isActiveted)
+        if (!isActivated)
         {
             soundPlayer.PlaySound("figure");
-            isActiveted = true;
+            isActivated = true;
             GetComponent<SpriteRenderer>().sprite = activeSprite;
             if (particles != null)
             {

@@ -9,15 +9,15 @@ public class GameData : MonoBehaviour
     /// </summary>
     public void Save(string level, int stars)
     {
-       int stars1 = stars + 1;
-        print("Level Information i s.................." + stars1) ;
-        if (PlayerPrefs.GetInt(level, 0) < stars1)
+       int storedStars = stars + 1;
+        print("Level Information i s.................." + storedStars) ;
+        if (PlayerPrefs.GetInt(level, 0) < storedStars)
         {
-            PlayerPrefs.SetInt(level, stars1);
+            PlayerPrefs.SetInt(level, storedStars);
         }
         // A value of 1 means a level was just unlocked with no stars, and it becomes the level
         // that "last" loads.
-        if (stars1 == 1)
+        if (storedStars == 1)
         {
             PlayerPrefs.SetString("last", level);
         }
@@ -26,12 +26,12 @@ public class GameData : MonoBehaviour
     /// In this function i try my bset to store the value of star 
     public void SaveStar(string Level, int stars)
     {
-        int stars1 = stars + 1;
+        int storedStars = stars + 1;
         // Keyed by the LevelOpen index rather than by the level name passed in.
-        if (PlayerPrefs.GetInt("SetStar" + PlayerPrefs.GetInt("LevelOpen")) < stars1)
+        if (PlayerPrefs.GetInt("SetStar" + PlayerPrefs.GetInt("LevelOpen")) < storedStars)
         
         {
-            PlayerPrefs.SetInt("SetStar" + PlayerPrefs.GetInt("LevelOpen"), stars1);
+            PlayerPrefs.SetInt("SetStar" + PlayerPrefs.GetInt("LevelOpen"), storedStars);
             print("if condition is staify........................");
             PlayerPrefs.Save();
         }
