@@ -5,13 +5,13 @@ using UnityEngine;
 /// </summary>
 public class CameraFollow : MonoBehaviour
 {
-    [SerializeField] private Transform target;  //1
+    [SerializeField] private Transform target;
 
-    [SerializeField] private Vector3 offset; //2
+    [SerializeField] private Vector3 offset;
 
-    public float smoothTime = 1f;  //3
+    public float smoothTime = 1f;
 
-    private Vector3 velocity = Vector3.zero; //4
+    private Vector3 velocity = Vector3.zero;
 
     void Start()
     {
@@ -21,9 +21,8 @@ public class CameraFollow : MonoBehaviour
     {
         // SmoothDamp keeps its speed in velocity between frames, so it must stay a field and not
         // be reset.
-        Vector3 targetPos = target.position + offset; //5 Smooth Temp Veriable
+        Vector3 targetPos = target.position + offset;
 
-        //6 [Actual Function]
         transform.position = Vector3.SmoothDamp(transform.position, targetPos, ref velocity, smoothTime);
     }
 }
