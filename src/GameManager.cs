@@ -46,7 +46,7 @@ public class GameManager : MonoBehaviour
 
         // Each shape is worth 15 to the player, so maxScore is the full progress bar value.
         maxScore = figures * 15;
-        PausePanel = PausePanel = GameObject.Find("Level Esentials").transform.Find("HUD Game").transform.Find("PausePanel").gameObject;
+        PausePanel = GameObject.Find("Level Esentials").transform.Find("HUD Game").transform.Find("PausePanel").gameObject;
         RatePanel = GameObject.Find("Level Esentials").transform.Find("HUD Game").transform.Find("RatePanel").gameObject;
         m_Scene = SceneManager.GetActiveScene();
         SceneName = m_Scene.name;
@@ -57,7 +57,7 @@ public class GameManager : MonoBehaviour
 
     void Update()
     {
-        progress.normalizedValue = (float)score / maxScore;
+        progress.normalizedValue = score / maxScore;
 
         // Checking playerWon keeps WinSteps from starting again on later frames.
         if (figures <= 0 && !playerWon)

@@ -47,7 +47,6 @@ public class LevelLoader : MonoBehaviour
 	public void Play()
 	{
         // Scene index 4 opens from level 20 on, index 3 below that.
-        int index = PlayerPrefs.GetInt("LevelOpen");
         if (PlayerPrefs.GetInt("LevelOpen") >= 20)
         {
             SceneManager.LoadSceneAsync(4);
