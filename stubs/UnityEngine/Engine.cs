@@ -15,14 +15,11 @@ namespace UnityEngine
         internal static readonly List<Routine> coroutines = new List<Routine>();
         internal static int frame;
 
-        /// <summary>
-        /// Destroys the scene (calling OnDestroy), empties the saved data, and sets time, network
-        /// and scene back.
-        /// </summary>
+        /// <summary>Destroys the scene, empties the saved data, and sets time, network and scene back.</summary>
         public static void Clear(string sceneName)
         {
-            foreach (var b in scene.SelectMany(g => g.components).OfType<MonoBehaviour>().Where(b => b.awake).ToArray())
-                Call(b, "OnDestroy");
+            foreach (var root in scene.Where(g => g.transform.parent == null).ToArray())
+                Object.Destroy(root);
             scene.Clear();
             coroutines.Clear();
             PlayerPrefs.DeleteAll();

@@ -36,13 +36,20 @@ namespace UnityEngine
             return copy;
         }
 
+        /// <summary>Calls OnDestroy on each awakened behaviour that goes, as Unity does.</summary>
         public static void Destroy(Object obj)
         {
-            if (obj is Component c) { c.gameObject.components.Remove(c); return; }
+            if (obj is Component c) { Destroyed(c); c.gameObject.components.Remove(c); return; }
             var g = (GameObject)obj;
             foreach (var child in g.transform.children.ToArray()) Destroy(child.gameObject);
+            foreach (var component in g.components) Destroyed(component);
             g.transform.SetParent(null);
             Engine.scene.Remove(g);
+        }
+
+        static void Destroyed(Component c)
+        {
+            if (c is MonoBehaviour { awake: true }) Engine.Call(c, "OnDestroy");
         }
     }
 
